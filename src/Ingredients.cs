@@ -26,14 +26,12 @@ public class Ingredients {
 	};
 	
 	public static string GetLiquid() {
-		// The upper bound is Length - 1 and int Range excludes it, so the last liquid is never
-		// returned.
-		return LIQUIDS[UnityEngine.Random.Range(0, LIQUIDS.Length - 1)];	
+		// Int Range excludes the upper bound Length, so every liquid can be returned.
+		return LIQUIDS[UnityEngine.Random.Range(0, LIQUIDS.Length)];	
 	}
 	
 	public static string GetSolid() {
-		// The last solid is never returned for the same reason.
-		string solid = SOLIDS[UnityEngine.Random.Range(0, SOLIDS.Length - 1)];
+		string solid = SOLIDS[UnityEngine.Random.Range(0, SOLIDS.Length)];
 		// Half of solids get a preparation word in front.
 		if (UnityEngine.Random.Range(0, 2) == 1) {
 			solid = GetPreparation() + " " + solid;
@@ -42,7 +40,6 @@ public class Ingredients {
 	}
 	
 	private static string GetPreparation() {
-		// The last preparation is never returned.
-		return PREPARATIONS[UnityEngine.Random.Range(0, PREPARATIONS.Length - 1)];	
+		return PREPARATIONS[UnityEngine.Random.Range(0, PREPARATIONS.Length)];	
 	}
 }
