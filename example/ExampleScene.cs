@@ -186,7 +186,7 @@ namespace Example {
 			market.moderateIllnessRage = 10;
 			market.severeIllnessRage = 20;
 			market.criticalIllnessRage = 40;
-			market.lynchingRageLevel = 60;
+			market.lynchingRageLevel = 90;
 			Bottles(Child(screen, "CounterTop", 0, 100), false, 100);
 			Part<MarketMessageText>(screen, "MessageBarText", 0, 20);
 			ScoreCard(screen);

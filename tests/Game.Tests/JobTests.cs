@@ -137,8 +137,10 @@ namespace Game.Tests {
 		[Fact]
 		public void LynchingTownHangsTheSeller() {
 			Play play = new Play();
-			// A total rage of 75 plus the roll of 0 to 39 always reaches the lynching level of 60.
+			// Two furious customers make a total rage of 100, past the lynching level of 90 whatever
+			// the roll; the calm customers of the day meet it.
 			play.Town("Owstin").GetCustomers()[0].SetRageLevel(100);
+			play.Town("Owstin").GetCustomers()[1].SetRageLevel(100);
 			play.GoTo(SceneSelector.Scene.MarketScene, "MarketScene");
 			Play.Until(() => Play.Lines(typeof(CustomerDialogueText), "LYNCHING").Contains(Play.Text("MessageBarText")), 30);
 			Play.Until(() => Play.Shown("HangedScene(Clone)"), 10);
