@@ -26,10 +26,10 @@ namespace Example {
 			string note = "";
 			if (line == "click") {
 				Click();
-			} else if (line.StartsWith("click ")) {
-				note = Click(line.Substring(6).Trim()) ? "" : "No object named \"" + line.Substring(6).Trim() + "\".\n";
-			} else if (line.StartsWith("hover ")) {
-				note = Hover(line.Substring(6).Trim()) ? "" : "No object named \"" + line.Substring(6).Trim() + "\".\n";
+			} else if (line.StartsWith("click ") || line.StartsWith("hover ")) {
+				string name = line.Substring(6).Trim();
+				bool found = line.StartsWith("click ") ? Click(name) : Hover(name);
+				note = found ? "" : "No object named \"" + name + "\".\n";
 			} else if (line.StartsWith("wait ") && float.TryParse(line.Substring(5), NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 				Wait(seconds);
 			} else {

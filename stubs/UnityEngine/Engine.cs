@@ -165,7 +165,7 @@ namespace UnityEngine {
 				TextMesh textMesh = component as TextMesh;
 				if (spriteRenderer != null && spriteRenderer.enabled) {
 					Color c = spriteRenderer.color;
-					string colour = c.r == 1 && c.g == 1 && c.b == 1 && c.a == 1 ? "" : string.Format(CultureInfo.InvariantCulture, " ({0:0.00}, {1:0.00}, {2:0.00}, {3:0.00})", c.r, c.g, c.b, c.a);
+					string colour = c.Equals(Color.white) ? "" : string.Format(CultureInfo.InvariantCulture, " ({0:0.00}, {1:0.00}, {2:0.00}, {3:0.00})", c.r, c.g, c.b, c.a);
 					screen.AppendLine(gameObject.name + ": " + (spriteRenderer.sprite ? spriteRenderer.sprite.name : "(no sprite)") + colour);
 				} else if (textMesh != null) {
 					screen.AppendLine(gameObject.name + ": \"" + textMesh.text + "\"");

@@ -23,10 +23,8 @@ namespace UnityEngine {
 	public class Camera : Component {
 		public static Camera main {
 			get {
-				foreach (GameObject gameObject in GameObject.FindGameObjectsWithTag("MainCamera")) {
-					return gameObject.GetComponent<Camera>();
-				}
-				return null;
+				GameObject[] cameras = GameObject.FindGameObjectsWithTag("MainCamera");
+				return cameras.Length > 0 ? cameras[0].GetComponent<Camera>() : null;
 			}
 		}
 
