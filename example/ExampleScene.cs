@@ -187,6 +187,7 @@ namespace Example {
 			market.severeIllnessRage = 20;
 			market.criticalIllnessRage = 40;
 			market.lynchingRageLevel = 90;
+			Part<TextMesh>(screen, "PotionSellerHeader", 0, 350);
 			Bottles(Child(screen, "CounterTop", 0, 100), false, 100);
 			Part<MarketMessageText>(screen, "MessageBarText", 0, 20);
 			ScoreCard(screen);

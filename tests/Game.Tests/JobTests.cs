@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 using Example;
@@ -115,9 +116,14 @@ namespace Game.Tests {
 			for (int i = 0; i < 4; i++) {
 				play.lines.Run("click " + owstin.potions[0].name);
 			}
+			TextWriter stderr = Console.Error;
+			StringWriter errors = new StringWriter();
+			Console.SetError(errors);
 			play.lines.Run("click GoToMarketScene");
 			Play.Until(() => Play.Shown("MarketScene(Clone)"), 5);
 			play.lines.Wait(0.2f);
+			Console.SetError(stderr);
+			Assert.Equal("", errors.ToString());
 			SpriteRenderer bottle = GameObject.Find(owstin.potions[0].name).GetComponent<SpriteRenderer>();
 			Assert.True(bottle.enabled);
 			Assert.False(GameObject.Find(owstin.potions[1].name).GetComponent<SpriteRenderer>().enabled);
