@@ -38,7 +38,7 @@ public class Calender : MonoBehaviour
 			// Month shows as its abbreviated name in capitals.
 			monthTextMesh.text = lastDate.ToString("MMM", ci).ToUpper();
 			dayTextMesh.text = lastDate.ToString("dd", ci);
-			yearTextMesh.text = lastDate.ToString("yyyy");
+			yearTextMesh.text = lastDate.ToString("yyyy", ci);
 		}
 	}
 }

@@ -12,7 +12,7 @@ public class NewsArticle : MonoBehaviour {
 	private List<Sprite> weighedArticles = new List<Sprite>();
 
 	void Start() {
-		for(int i = 0; i < articles.Length; ++i) {
+		for(int i = 0; i < articles.Length && i < 10; ++i) {
 			// Article i is added (10-i) squared times, so earlier articles are likelier: first 100
 			// copies, second 81. Articles from index 10 on are never added.
 			for(int j = (10-i)*(10-i); j > 0; --j) {

@@ -131,6 +131,8 @@ public class SceneSelector : MonoBehaviour {
 	}
 	
 	public void GoToScreen(Scene newSceen) {
+		// A screen that is already fading out keeps the destination it was given.
+		if (fadeState == Fade.FadeOut || fadeState == Fade.Dark) return;
 		StartCoroutine(FadeBetweenScreens(newSceen));
 	}
 	

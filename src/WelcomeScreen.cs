@@ -52,10 +52,10 @@ public class WelcomeScreen : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shows the city card for two seconds, then opens the news.
+	/// Shows the city card for two seconds once the fade in ends, then opens the news.
 	/// </summary>
 	private IEnumerator WaitForTimeout() {
-		yield return new WaitForSeconds(2);
+		yield return new WaitForSeconds(sceneSelector.fadeInTime + 2);
 		
 		sceneSelector.GoToScreen(SceneSelector.Scene.NewsScene);
 	}

@@ -40,6 +40,9 @@ namespace Game.Tests {
 			play.lines.Wait(1.6f);
 			Assert.True(fade.enabled);
 			Assert.InRange(fade.color.a, 0.4f, 0.6f);
+			// A second click while fading out neither restarts the fade nor starts another.
+			play.lines.Run("click");
+			Assert.InRange(fade.color.a, 0.4f, 0.7f);
 			Assert.True(Play.Shown("SplashScreen(Clone)"));
 			Play.Until(() => Play.Shown("WelcomeScene(Clone)"), 3);
 			Assert.False(Play.Shown("SplashScreen(Clone)"));
@@ -56,7 +59,7 @@ namespace Game.Tests {
 			Assert.Equal("welcome to Owstin", Play.Sprite("WelcomeScene(Clone)"));
 			play.lines.Wait(1.5f);
 			Assert.False(Play.Shown("NewsScene(Clone)"));
-			Play.Until(() => Play.Shown("NewsScene(Clone)"), 4.5f);
+			Play.Until(() => Play.Shown("NewsScene(Clone)"), 8);
 		}
 
 		[Fact]
@@ -66,7 +69,7 @@ namespace Game.Tests {
 			// the town.
 			play.Town("Owstin").GetCustomers()[0].SetRageLevel(12);
 			play.lines.Run("click");
-			Play.Until(() => Play.Shown("NewsScene(Clone)"), 12);
+			Play.Until(() => Play.Shown("NewsScene(Clone)"), 14);
 			play.lines.Wait(0.2f);
 			Assert.Equal("Weather: Perfect for picnics!", Play.Text("Weather"));
 			Assert.Equal("Finally in Owstin; real remedies for fake illness. Buy now!", Play.Text("Anger"));
