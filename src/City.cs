@@ -108,13 +108,13 @@ public class City : MonoBehaviour {
 		return newPotionName;
 	}
 	
-	private int getUniqePotionCause(List<int> foundNames) {
+	private int getUniqePotionCause(List<int> foundCauses) {
 		// Four unique causes need Illnesses.LIST to hold at least four entries.
 		int cause = Illnesses.GetRandom();
-		while (foundNames.Contains(cause)) {
+		while (foundCauses.Contains(cause)) {
 			cause = Illnesses.GetRandom();
 		}
-		foundNames.Add(cause);
+		foundCauses.Add(cause);
 		return cause;
 	}
 	
@@ -135,9 +135,9 @@ public class City : MonoBehaviour {
 		}
 
 		Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		Vector2 mousePositionPos2 = new Vector2(mousePosition.x, mousePosition.y);
+		Vector2 mousePosition2D = new Vector2(mousePosition.x, mousePosition.y);
 		Vector2 pos = new Vector2(transform.position.x, transform.position.y);
-		if (Vector2.Distance(pos, mousePositionPos2) < 20) {
+		if (Vector2.Distance(pos, mousePosition2D) < 20) {
 			hoverTime++;
 			// Set once when hovering reaches 4 frames, so HoverCity is not reassigned every frame.
 			if (hoverTime == 4) {

@@ -125,8 +125,8 @@ public class Customer {
 				return potionSevere > -1 ? potionSevere : FindLeastExpensive(potionPrices, potionCounts); 
 			case Severity.moderate: 
 				// Moderate customers spend at most 25% of their cash.
-				int potiponModerate = FindMostExpensiveAtMost(potionPrices, potionCounts, MODERATE_LIMIT);
-				return potiponModerate > -1 ? potiponModerate : FindLeastExpensive(potionPrices, potionCounts); 
+				int potionModerate = FindMostExpensiveAtMost(potionPrices, potionCounts, MODERATE_LIMIT);
+				return potionModerate > -1 ? potionModerate : FindLeastExpensive(potionPrices, potionCounts); 
 			default: 
 				return FindLeastExpensive(potionPrices, potionCounts);	
 		}

@@ -81,9 +81,9 @@ public class MarketScene : MonoBehaviour {
 			Transform counterTop = transform.Find("CounterTop");
 			potionBottles = new List<PotionBottle>();
 			foreach(Transform child in counterTop) {
-				PotionBottle className = child.GetComponent<PotionBottle>();
-				potionBottles.Add(className);
-				child.renderer.enabled = player.HasPotion(className.itemIndex);
+				PotionBottle potionBottle = child.GetComponent<PotionBottle>();
+				potionBottles.Add(potionBottle);
+				child.renderer.enabled = player.HasPotion(potionBottle.itemIndex);
 			}
 
 			state = State.CUSTOMER_ENTERS;

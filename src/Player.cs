@@ -130,16 +130,16 @@ public class Player : MonoBehaviour {
 	}
 
 	public bool BuyPotion(int index) {
-		Potion result = currentCity.GetComponent<City>().potions[index];
+		Potion potion = currentCity.GetComponent<City>().potions[index];
 		// Needs more cash than the price; an exact match is refused.
-		if(result.price < cash) {
-			cash -= result.price;
+		if(potion.price < cash) {
+			cash -= potion.price;
 			potionCount[index]++;
 			
 			// The sale price defaults to twice the purchase price the first time only; a set price
 			// is kept.
 			if(potionPrice[index] == 0) {
-				potionPrice[index] = 2f * result.price;
+				potionPrice[index] = 2f * potion.price;
 			}
 
 			return true;
