@@ -13,8 +13,6 @@ public class CustomerRenderer : MonoBehaviour {
 	
 	public int decorPieces = 0;
 	
-	private CustomerAppearance appearance;
-	
 	private static readonly CustomerAppearanceGenerator APPEARANCE_GENERATOR = new CustomerAppearanceGenerator();
 	
 	/// <summary>
@@ -50,9 +48,7 @@ public class CustomerRenderer : MonoBehaviour {
 			Vector3 pos = child.transform.position;
 			pos.z = zPos;
 			child.transform.position = pos;
-			SpriteRenderer child1Renderer;
-			child1Renderer = child.AddComponent<SpriteRenderer>();
-			child1Renderer.sprite = spriteList[index];
+			child.AddComponent<SpriteRenderer>().sprite = spriteList[index];
 		}	
 	}
 	

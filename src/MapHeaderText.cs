@@ -18,7 +18,7 @@ public class MapHeaderText : MonoBehaviour {
 				textMesh.text = "You're already here, silly!";
 			} else {
 				// Variance is off so the shown estimate is stable between frames.
-				textMesh.text = string.Format("It will take about {0} days to get to {1}", (int) city.GetTravelTime(player.currentCity, false), city.GetName());
+				textMesh.text = string.Format("It will take about {0} days to get to {1}", city.GetTravelTime(player.currentCity, false), city.GetName());
 			}
 		} else {
 			textMesh.text = "Where to, boss?";

@@ -107,7 +107,7 @@ public class Player : MonoBehaviour {
 				cash -= travelCost;
 	
 				currentCity = city;
-				transform.position = currentCity.transform.position;
+				transform.position = currentCity.position;
 				
 				// Stock and prices are reset on arrival, so unsold potions are lost.
 				potionCount = new int[4];

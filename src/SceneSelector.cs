@@ -61,9 +61,9 @@ public class SceneSelector : MonoBehaviour {
 		// Every city gets a reference to this player instance, so recreated cities never point at
 		// a destroyed player.
 		for (int i=0; i<newCities.transform.childCount; i++) {
-			(newCities.transform.GetChild(i)).GetComponent<City>().SetPlayer(newPlayer.GetComponent<Player>());
+			newCities.transform.GetChild(i).GetComponent<City>().SetPlayer(newPlayer.GetComponent<Player>());
 		}
-		newPlayer.GetComponent<Player>().currentCity = newCities.transform.GetChild(0).transform;
+		newPlayer.GetComponent<Player>().currentCity = newCities.transform.GetChild(0);
 	}
 	
 	void Update() {
