@@ -50,11 +50,10 @@ public class City : MonoBehaviour {
 		List<String> foundNames = new List<String>();
 		List<int> foundCauses = new List<int>();
 		List<int> foundBottles = new List<int>();
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < prizePoints.Length; i++) {
 			String newPotionName = GetUniqePotionName(foundNames);
 			int cause = getUniqePotionCause(foundCauses);
-			// Potion i is priced from prizePoints[i], so the loop count of 4 must match that
-			// array's length.
+			// Potion i is priced from prizePoints[i].
 			potions.Add(new Potion(newPotionName, prizePoints[i], getUniqeBottle(foundBottles), cause));
 		}
 		GeneratePopulation();
